@@ -34,6 +34,11 @@ class Player {
 		return output;
 	}
 
+	// The last line that the player printed about NAME.
+	public static string Line(string output, string name) {
+		return output.Split('\n').Last(l => l.StartsWith(name + ":"));
+	}
+
 	// What the player saved, read from its file: "i coin 500" gives ["coin"] = "500".
 	public Dictionary<string, string> Saved() {
 		return File.ReadAllLines(prefs).Select(l => l.Split(' ', 3)).ToDictionary(p => p[1], p => p[2]);
