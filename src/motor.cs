@@ -151,7 +151,7 @@ public class motor : MonoBehaviour {
 			derece -= 360f;
 		}
 
-		if ((control [0].clicked || Input.GetKey(KeyCode.D)) && (yer[0].yerdemi || yer[1].yerdemi) && currentFuel > 0) {
+		if ((control [0].clicked || Input.GetKey(KeyCode.D)) && (yer[0].yerdemi || yer[1].yerdemi) && currentFuel > 0 && teker1.motorSpeed <= 0) {
 			// Forward limit shifts with tilt: each degree adds 1.5 to the negative bound, so
 			// climbs cap speed lower.
 			teker1.motorSpeed = Mathf.Clamp(teker1.motorSpeed + ibre * Time.deltaTime  , maxSpeed + derece * 1.5f, maxBackSpeed - derece);
