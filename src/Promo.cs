@@ -47,10 +47,10 @@ public class Promo : MonoBehaviour {
 
     public void ShowVideo()
     {
-        // Button stays disabled when no ad is ready, since no callback will re-enable it.
-        watch.interactable = false;
         if (Advertisement.IsReady())
         {
+            // Disabled while the ad runs; its result callback enables it again.
+            watch.interactable = false;
             var options = new ShowOptions { resultCallback = HandleShowResult };
             Advertisement.Show("rewardedVideo", options);
         }

@@ -178,10 +178,10 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void WatchJustDisablesWhileNoAdIsReady() {
+	public void WatchDoesNothingWhileNoAdIsReady() {
 		var player = new Player();
 		string shown = player.Run("click Watch", "show Watch", "show Coins");
-		Assert.Contains("interactable False", Line(shown, "Watch"));
+		Assert.Contains("interactable True", Line(shown, "Watch"));
 		Assert.DoesNotContain("Ad shown", shown);
 		Assert.Contains("text \"0\"", Line(shown, "Coins"));
 	}
