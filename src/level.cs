@@ -546,9 +546,10 @@ public class level : MonoBehaviour {
 
 	public void reset() {
 		// This wipes every key, including coins, cars, upgrades, the map flag and the selected
-		// car. The defaults in Awake only come back the next time this scene loads, so the tuning
-		// arrays keep their old values until then.
+		// car. Loading this scene again brings back the defaults in Awake, the tuning arrays, bars,
+		// buttons and locks.
 		PlayerPrefs.DeleteAll();
+		SceneManager.LoadScene(0);
 	}
 
 	//----------------------------------------------------------
