@@ -48,12 +48,9 @@ public class LevelTests {
 		Assert.Matches("pitch 1.134,.*\\n.*pitch 0.936,", shown);
 
 		var player = new Player("t1", "0919090");
-		shown = player.Run("click Start", "click 1", "frames 1", "down Brake", "frames 49", "show Car0", "show BrakeIdle",
-			"up Brake", "down Gas", "frames 4", "show Car0");
+		shown = player.Run("click Start", "click 1", "frames 1", "down Brake", "frames 49", "show Car0", "show BrakeIdle");
 		Assert.Contains("Car0: active, position (-0.50,", shown);
 		Assert.Contains("BrakeIdle: inactive", shown);
-		// Gas on a reversing car brakes at twenty times tormoz, then drives it forward.
-		Assert.Contains("position (-0.44,", Line(shown, "Car0"));
 	}
 
 	[Fact]

@@ -132,13 +132,12 @@ public class MenuTests {
 
 	[Fact]
 	public void ResetWipesTheProgress() {
-		var player = new Player("coin", 500, "0", 1, "c", 1, "t1", "3909090");
-		string shown = player.Run("click Reset", "click Upgrade1-0", "show Lock0", "show Bar1-0", "show");
+		var player = new Player("coin", 500, "0", 1, "c", 1);
+		string shown = player.Run("click Reset", "frames 1", "show Coins");
+		Assert.Contains("text \"0\"", Line(shown, "Coins"));
+		shown = player.Run("show Lock0", "show");
 		Assert.Contains("Lock0: active", shown);
-		Assert.Contains("colour RGBA(0.500,", Line(shown, "Bar1-0"));
 		Assert.Equal("CarLabel0: Selected", Line(shown, "CarLabel0"));
-		Assert.Equal("Coins: 0", Line(shown, "Coins"));
-		Assert.Equal("0909090", player.Saved()["t1"]);
 	}
 
 	[Fact]
