@@ -99,8 +99,8 @@ public class level : MonoBehaviour {
 		//tuning upgrade
 		//diger tuning
 		tuning1 = (PlayerPrefs.GetString("t1")).Split(del);
-		// del must match the literal "9" that the cartuning methods write between values. Levels
-		// only run 0 to 5, so the digit 9 never appears inside a value. The default "0909090"
+		// del is also what the cartuning methods write between values. Levels only run 0 to 5,
+		// so the digit 9 never appears inside a value. The default "0909090"
 		// splits into four "0" entries, one per upgrade category.
 		for (int i = 0; i < tuning1.Length; i++) {
 			// A category at level 5 is full, so its button is locked on load. This loop runs over
@@ -615,9 +615,9 @@ public class level : MonoBehaviour {
 			// This block also runs when the coins were too low. In that case a and pul are
 			// unchanged, so the same values are written back.
 			tuning1[part] = ""+a;
-			// The four levels are joined with "9" in fixed order. Awake splits on del, so the two
-			// must stay the same character. With levels 2,0,5,1 the stored text is "2909591".
-			PlayerPrefs.SetString("t1",tuning1[0]+"9"+tuning1[1]+"9"+tuning1[2]+"9"+tuning1[3]);
+			// The four levels are joined with del, which Awake splits on, in fixed order. With
+			// levels 2,0,5,1 the stored text is "2909591".
+			PlayerPrefs.SetString("t1",tuning1[0]+del+tuning1[1]+del+tuning1[2]+del+tuning1[3]);
 			PlayerPrefs.SetInt("coin", pul);
 			PlayerPrefs.Save();
 		}
@@ -675,7 +675,7 @@ public class level : MonoBehaviour {
 				}
 			}
 			tuning2[part] = ""+a;
-			PlayerPrefs.SetString("t2",tuning2[0]+"9"+tuning2[1]+"9"+tuning2[2]+"9"+tuning2[3]);
+			PlayerPrefs.SetString("t2",tuning2[0]+del+tuning2[1]+del+tuning2[2]+del+tuning2[3]);
 			PlayerPrefs.SetInt("coin", pul);
 			PlayerPrefs.Save();
 		}
@@ -731,7 +731,7 @@ public class level : MonoBehaviour {
 				}
 			}
 			tuning3[part] = ""+a;
-			PlayerPrefs.SetString("t3",tuning3[0]+"9"+tuning3[1]+"9"+tuning3[2]+"9"+tuning3[3]);
+			PlayerPrefs.SetString("t3",tuning3[0]+del+tuning3[1]+del+tuning3[2]+del+tuning3[3]);
 			PlayerPrefs.SetInt("coin", pul);
 			PlayerPrefs.Save();
 		}
@@ -787,7 +787,7 @@ public class level : MonoBehaviour {
 				}
 			}
 			tuning4[part] = ""+a;
-			PlayerPrefs.SetString("t4",tuning4[0]+"9"+tuning4[1]+"9"+tuning4[2]+"9"+tuning4[3]);
+			PlayerPrefs.SetString("t4",tuning4[0]+del+tuning4[1]+del+tuning4[2]+del+tuning4[3]);
 			PlayerPrefs.SetInt("coin", pul);
 			PlayerPrefs.Save();
 		}
@@ -843,7 +843,7 @@ public class level : MonoBehaviour {
 				}
 			}
 			tuning5[part] = ""+a;
-			PlayerPrefs.SetString("t5",tuning5[0]+"9"+tuning5[1]+"9"+tuning5[2]+"9"+tuning5[3]);
+			PlayerPrefs.SetString("t5",tuning5[0]+del+tuning5[1]+del+tuning5[2]+del+tuning5[3]);
 			PlayerPrefs.SetInt("coin", pul);
 			PlayerPrefs.Save();
 		}
@@ -899,7 +899,7 @@ public class level : MonoBehaviour {
 				}
 			}
 			tuning6[part] = ""+a;
-			PlayerPrefs.SetString("t6",tuning6[0]+"9"+tuning6[1]+"9"+tuning6[2]+"9"+tuning6[3]);
+			PlayerPrefs.SetString("t6",tuning6[0]+del+tuning6[1]+del+tuning6[2]+del+tuning6[3]);
 			PlayerPrefs.SetInt("coin", pul);
 			PlayerPrefs.Save();
 		}
@@ -955,7 +955,7 @@ public class level : MonoBehaviour {
 				}
 			}
 			tuning7[part] = ""+a;
-			PlayerPrefs.SetString("t7",tuning7[0]+"9"+tuning7[1]+"9"+tuning7[2]+"9"+tuning7[3]);
+			PlayerPrefs.SetString("t7",tuning7[0]+del+tuning7[1]+del+tuning7[2]+del+tuning7[3]);
 			PlayerPrefs.SetInt("coin", pul);
 			PlayerPrefs.Save();
 		}
@@ -1011,7 +1011,7 @@ public class level : MonoBehaviour {
 				}
 			}
 			tuning8[part] = ""+a;
-			PlayerPrefs.SetString("t8",tuning8[0]+"9"+tuning8[1]+"9"+tuning8[2]+"9"+tuning8[3]);
+			PlayerPrefs.SetString("t8",tuning8[0]+del+tuning8[1]+del+tuning8[2]+del+tuning8[3]);
 			PlayerPrefs.SetInt("coin", pul);
 			PlayerPrefs.Save();
 		}
@@ -1067,7 +1067,7 @@ public class level : MonoBehaviour {
 				}
 			}
 			tuning9[part] = ""+a;
-			PlayerPrefs.SetString("t9",tuning9[0]+"9"+tuning9[1]+"9"+tuning9[2]+"9"+tuning9[3]);
+			PlayerPrefs.SetString("t9",tuning9[0]+del+tuning9[1]+del+tuning9[2]+del+tuning9[3]);
 			PlayerPrefs.SetInt("coin", pul);
 			PlayerPrefs.Save();
 		}
