@@ -118,22 +118,22 @@ public class level : MonoBehaviour {
 			int a = int.Parse(tuning1[i]);
 			if(i == 0){
 				for(int j= 0; j < a; j++){
-					img1[j].color = new Color32(255,255,255,255);
+					img1[j].color = Color.white;
 				}
 			}
 			else if(i == 1){
 				for(int j= 5; j < a + 5; j++){
-					img1[j].color = new Color32(255,255,255,255);
+					img1[j].color = Color.white;
 				}
 			}
 			else if(i == 2){
 				for(int j= 10; j < a + 10; j++){
-					img1[j].color = new Color32(255,255,255,255);
+					img1[j].color = Color.white;
 				}
 			}
 			else if(i == 3){
 				for(int j= 15; j < a +15; j++){
-					img1[j].color = new Color32(255,255,255,255);
+					img1[j].color = Color.white;
 				}
 			}
 		}
@@ -146,22 +146,22 @@ public class level : MonoBehaviour {
 			int a = int.Parse(tuning2[i]);
 			if(i == 0){
 				for(int j= 0; j < a; j++){
-					img2[j].color = new Color32(255,255,255,255);
+					img2[j].color = Color.white;
 				}
 			}
 			else if(i == 1){
 				for(int j= 5; j < a + 5; j++){
-					img2[j].color = new Color32(255,255,255,255);
+					img2[j].color = Color.white;
 				}
 			}
 			else if(i == 2){
 				for(int j= 10; j < a + 10; j++){
-					img2[j].color = new Color32(255,255,255,255);
+					img2[j].color = Color.white;
 				}
 			}
 			else if(i == 3){
 				for(int j= 15; j < a +15; j++){
-					img2[j].color = new Color32(255,255,255,255);
+					img2[j].color = Color.white;
 				}
 			}
 		}
@@ -174,22 +174,22 @@ public class level : MonoBehaviour {
 			int a = int.Parse(tuning3[i]);
 			if(i == 0){
 				for(int j= 0; j < a; j++){
-					img3[j].color = new Color32(255,255,255,255);
+					img3[j].color = Color.white;
 				}
 			}
 			else if(i == 1){
 				for(int j= 5; j < a + 5; j++){
-					img3[j].color = new Color32(255,255,255,255);
+					img3[j].color = Color.white;
 				}
 			}
 			else if(i == 2){
 				for(int j= 10; j < a + 10; j++){
-					img3[j].color = new Color32(255,255,255,255);
+					img3[j].color = Color.white;
 				}
 			}
 			else if(i == 3){
 				for(int j= 15; j < a +15; j++){
-					img3[j].color = new Color32(255,255,255,255);
+					img3[j].color = Color.white;
 				}
 			}
 		}
@@ -202,22 +202,22 @@ public class level : MonoBehaviour {
 			int a = int.Parse(tuning4[i]);
 			if(i == 0){
 				for(int j= 0; j < a; j++){
-					img4[j].color = new Color32(255,255,255,255);
+					img4[j].color = Color.white;
 				}
 			}
 			else if(i == 1){
 				for(int j= 5; j < a + 5; j++){
-					img4[j].color = new Color32(255,255,255,255);
+					img4[j].color = Color.white;
 				}
 			}
 			else if(i == 2){
 				for(int j= 10; j < a + 10; j++){
-					img4[j].color = new Color32(255,255,255,255);
+					img4[j].color = Color.white;
 				}
 			}
 			else if(i == 3){
 				for(int j= 15; j < a +15; j++){
-					img4[j].color = new Color32(255,255,255,255);
+					img4[j].color = Color.white;
 				}
 			}
 		}
@@ -230,22 +230,22 @@ public class level : MonoBehaviour {
 			int a = int.Parse(tuning5[i]);
 			if(i == 0){
 				for(int j= 0; j < a; j++){
-					img5[j].color = new Color32(255,255,255,255);
+					img5[j].color = Color.white;
 				}
 			}
 			else if(i == 1){
 				for(int j= 5; j < a + 5; j++){
-					img5[j].color = new Color32(255,255,255,255);
+					img5[j].color = Color.white;
 				}
 			}
 			else if(i == 2){
 				for(int j= 10; j < a + 10; j++){
-					img5[j].color = new Color32(255,255,255,255);
+					img5[j].color = Color.white;
 				}
 			}
 			else if(i == 3){
 				for(int j= 15; j < a +15; j++){
-					img5[j].color = new Color32(255,255,255,255);
+					img5[j].color = Color.white;
 				}
 			}
 		}
@@ -258,22 +258,22 @@ public class level : MonoBehaviour {
 			int a = int.Parse(tuning6[i]);
 			if(i == 0){
 				for(int j= 0; j < a; j++){
-					img6[j].color = new Color32(255,255,255,255);
+					img6[j].color = Color.white;
 				}
 			}
 			else if(i == 1){
 				for(int j= 5; j < a + 5; j++){
-					img6[j].color = new Color32(255,255,255,255);
+					img6[j].color = Color.white;
 				}
 			}
 			else if(i == 2){
 				for(int j= 10; j < a + 10; j++){
-					img6[j].color = new Color32(255,255,255,255);
+					img6[j].color = Color.white;
 				}
 			}
 			else if(i == 3){
 				for(int j= 15; j < a +15; j++){
-					img6[j].color = new Color32(255,255,255,255);
+					img6[j].color = Color.white;
 				}
 			}
 		}
@@ -286,22 +286,22 @@ public class level : MonoBehaviour {
 			int a = int.Parse(tuning7[i]);
 			if(i == 0){
 				for(int j= 0; j < a; j++){
-					img7[j].color = new Color32(255,255,255,255);
+					img7[j].color = Color.white;
 				}
 			}
 			else if(i == 1){
 				for(int j= 5; j < a + 5; j++){
-					img7[j].color = new Color32(255,255,255,255);
+					img7[j].color = Color.white;
 				}
 			}
 			else if(i == 2){
 				for(int j= 10; j < a + 10; j++){
-					img7[j].color = new Color32(255,255,255,255);
+					img7[j].color = Color.white;
 				}
 			}
 			else if(i == 3){
 				for(int j= 15; j < a +15; j++){
-					img7[j].color = new Color32(255,255,255,255);
+					img7[j].color = Color.white;
 				}
 			}
 		}
@@ -314,22 +314,22 @@ public class level : MonoBehaviour {
 			int a = int.Parse(tuning8[i]);
 			if(i == 0){
 				for(int j= 0; j < a; j++){
-					img8[j].color = new Color32(255,255,255,255);
+					img8[j].color = Color.white;
 				}
 			}
 			else if(i == 1){
 				for(int j= 5; j < a + 5; j++){
-					img8[j].color = new Color32(255,255,255,255);
+					img8[j].color = Color.white;
 				}
 			}
 			else if(i == 2){
 				for(int j= 10; j < a + 10; j++){
-					img8[j].color = new Color32(255,255,255,255);
+					img8[j].color = Color.white;
 				}
 			}
 			else if(i == 3){
 				for(int j= 15; j < a +15; j++){
-					img8[j].color = new Color32(255,255,255,255);
+					img8[j].color = Color.white;
 				}
 			}
 		}
@@ -342,22 +342,22 @@ public class level : MonoBehaviour {
 			int a = int.Parse(tuning9[i]);
 			if(i == 0){
 				for(int j= 0; j < a; j++){
-					img9[j].color = new Color32(255,255,255,255);
+					img9[j].color = Color.white;
 				}
 			}
 			else if(i == 1){
 				for(int j= 5; j < a + 5; j++){
-					img9[j].color = new Color32(255,255,255,255);
+					img9[j].color = Color.white;
 				}
 			}
 			else if(i == 2){
 				for(int j= 10; j < a + 10; j++){
-					img9[j].color = new Color32(255,255,255,255);
+					img9[j].color = Color.white;
 				}
 			}
 			else if(i == 3){
 				for(int j= 15; j < a +15; j++){
-					img9[j].color = new Color32(255,255,255,255);
+					img9[j].color = Color.white;
 				}
 			}
 		}
@@ -576,7 +576,7 @@ public class level : MonoBehaviour {
 				// After the increment, bars 0 to a-1 of the block are lit. For example, going from
 				// level 1 to 2 lights img1[0] and img1[1].
 				for(int i= 0; i < a; i++){
-					img1[i].color = new Color32(255,255,255,255);
+					img1[i].color = Color.white;
 				}
 			}
 			else if(part == 1 && pul >= 800){
@@ -587,7 +587,7 @@ public class level : MonoBehaviour {
                 }
                 a = a + 1;
 				for(int i= 5; i < a + 5; i++){
-					img1[i].color = new Color32(255,255,255,255);
+					img1[i].color = Color.white;
 				}
 			}
 			else if(part == 2 && pul >= 900){
@@ -598,7 +598,7 @@ public class level : MonoBehaviour {
                 }
                 a = a + 1;
 				for(int i= 10; i < a +10; i++){
-					img1[i].color = new Color32(255,255,255,255);
+					img1[i].color = Color.white;
 				}
 			}
 			else if(part == 3 && pul >= 1000){
@@ -609,7 +609,7 @@ public class level : MonoBehaviour {
                 }
                 a = a + 1;
 				for(int i= 15; i < a +15; i++){
-					img1[i].color = new Color32(255,255,255,255);
+					img1[i].color = Color.white;
 				}
 			}
 			// This block also runs when the coins were too low. In that case a and pul are
@@ -638,7 +638,7 @@ public class level : MonoBehaviour {
                 }
                 a = a + 1;
 				for(int i= 0; i < a; i++){
-					img2[i].color = new Color32(255,255,255,255);
+					img2[i].color = Color.white;
 				}
 			}
 			else if(part == 1 && pul >= 800){
@@ -649,7 +649,7 @@ public class level : MonoBehaviour {
                 }
                 a = a + 1;
 				for(int i= 5; i < a + 5; i++){
-					img2[i].color = new Color32(255,255,255,255);
+					img2[i].color = Color.white;
 				}
 			}
 			else if(part == 2 && pul >= 900){
@@ -660,7 +660,7 @@ public class level : MonoBehaviour {
                 }
                 a = a + 1;
 				for(int i= 10; i < a +10; i++){
-					img2[i].color = new Color32(255,255,255,255);
+					img2[i].color = Color.white;
 				}
 			}
 			else if(part == 3 && pul >= 1000){
@@ -671,7 +671,7 @@ public class level : MonoBehaviour {
                 }
                 a = a + 1;
 				for(int i= 15; i < a +15; i++){
-					img2[i].color = new Color32(255,255,255,255);
+					img2[i].color = Color.white;
 				}
 			}
 			tuning2[part] = ""+a;
@@ -694,7 +694,7 @@ public class level : MonoBehaviour {
                 }
                 a = a + 1;
 				for(int i= 0; i < a; i++){
-					img3[i].color = new Color32(255,255,255,255);
+					img3[i].color = Color.white;
 				}
 			}
 			else if(part == 1 && pul >= 800){
@@ -705,7 +705,7 @@ public class level : MonoBehaviour {
                 }
                 a = a + 1;
 				for(int i= 5; i < a + 5; i++){
-					img3[i].color = new Color32(255,255,255,255);
+					img3[i].color = Color.white;
 				}
 			}
 			else if(part == 2 && pul >= 900){
@@ -716,7 +716,7 @@ public class level : MonoBehaviour {
                 }
                 a = a + 1;
 				for(int i= 10; i < a +10; i++){
-					img3[i].color = new Color32(255,255,255,255);
+					img3[i].color = Color.white;
 				}
 			}
 			else if(part == 3 && pul >= 1000){
@@ -727,7 +727,7 @@ public class level : MonoBehaviour {
                 }
                 a = a + 1;
 				for(int i= 15; i < a +15; i++){
-					img3[i].color = new Color32(255,255,255,255);
+					img3[i].color = Color.white;
 				}
 			}
 			tuning3[part] = ""+a;
@@ -750,7 +750,7 @@ public class level : MonoBehaviour {
                 }
                 a = a + 1;
 				for(int i= 0; i < a; i++){
-					img4[i].color = new Color32(255,255,255,255);
+					img4[i].color = Color.white;
 				}
 			}
 			else if(part == 1 && pul >= 800){
@@ -761,7 +761,7 @@ public class level : MonoBehaviour {
                 }
                 a = a + 1;
 				for(int i= 5; i < a + 5; i++){
-					img4[i].color = new Color32(255,255,255,255);
+					img4[i].color = Color.white;
 				}
 			}
 			else if(part == 2 && pul >= 900){
@@ -772,7 +772,7 @@ public class level : MonoBehaviour {
                 }
                 a = a + 1;
 				for(int i= 10; i < a +10; i++){
-					img4[i].color = new Color32(255,255,255,255);
+					img4[i].color = Color.white;
 				}
 			}
 			else if(part == 3 && pul >= 1000){
@@ -783,7 +783,7 @@ public class level : MonoBehaviour {
                 }
                 a = a + 1;
 				for(int i= 15; i < a +15; i++){
-					img4[i].color = new Color32(255,255,255,255);
+					img4[i].color = Color.white;
 				}
 			}
 			tuning4[part] = ""+a;
@@ -806,7 +806,7 @@ public class level : MonoBehaviour {
                 }
                 a = a + 1;
 				for(int i= 0; i < a; i++){
-					img5[i].color = new Color32(255,255,255,255);
+					img5[i].color = Color.white;
 				}
 			}
 			else if(part == 1 && pul >= 800){
@@ -817,7 +817,7 @@ public class level : MonoBehaviour {
                 }
                 a = a + 1;
 				for(int i= 5; i < a + 5; i++){
-					img5[i].color = new Color32(255,255,255,255);
+					img5[i].color = Color.white;
 				}
 			}
 			else if(part == 2 && pul >= 900){
@@ -828,7 +828,7 @@ public class level : MonoBehaviour {
                 }
                 a = a + 1;
 				for(int i= 10; i < a +10; i++){
-					img5[i].color = new Color32(255,255,255,255);
+					img5[i].color = Color.white;
 				}
 			}
 			else if(part == 3 && pul >= 1000){
@@ -839,7 +839,7 @@ public class level : MonoBehaviour {
                 }
                 a = a + 1;
 				for(int i= 15; i < a +15; i++){
-					img5[i].color = new Color32(255,255,255,255);
+					img5[i].color = Color.white;
 				}
 			}
 			tuning5[part] = ""+a;
@@ -862,7 +862,7 @@ public class level : MonoBehaviour {
                 }
                 a = a + 1;
 				for(int i= 0; i < a; i++){
-					img6[i].color = new Color32(255,255,255,255);
+					img6[i].color = Color.white;
 				}
 			}
 			else if(part == 1 && pul >= 800){
@@ -873,7 +873,7 @@ public class level : MonoBehaviour {
                 }
                 a = a + 1;
 				for(int i= 5; i < a + 5; i++){
-					img6[i].color = new Color32(255,255,255,255);
+					img6[i].color = Color.white;
 				}
 			}
 			else if(part == 2 && pul >= 900){
@@ -884,7 +884,7 @@ public class level : MonoBehaviour {
                 }
                 a = a + 1;
 				for(int i= 10; i < a +10; i++){
-					img6[i].color = new Color32(255,255,255,255);
+					img6[i].color = Color.white;
 				}
 			}
 			else if(part == 3 && pul >= 1000){
@@ -895,7 +895,7 @@ public class level : MonoBehaviour {
                 }
                 a = a + 1;
 				for(int i= 15; i < a +15; i++){
-					img6[i].color = new Color32(255,255,255,255);
+					img6[i].color = Color.white;
 				}
 			}
 			tuning6[part] = ""+a;
@@ -918,7 +918,7 @@ public class level : MonoBehaviour {
                 }
                 a = a + 1;
 				for(int i= 0; i < a; i++){
-					img7[i].color = new Color32(255,255,255,255);
+					img7[i].color = Color.white;
 				}
 			}
 			else if(part == 1 && pul >= 800){
@@ -929,7 +929,7 @@ public class level : MonoBehaviour {
                 }
                 a = a + 1;
 				for(int i= 5; i < a + 5; i++){
-					img7[i].color = new Color32(255,255,255,255);
+					img7[i].color = Color.white;
 				}
 			}
 			else if(part == 2 && pul >= 900){
@@ -940,7 +940,7 @@ public class level : MonoBehaviour {
                 }
                 a = a + 1;
 				for(int i= 10; i < a +10; i++){
-					img7[i].color = new Color32(255,255,255,255);
+					img7[i].color = Color.white;
 				}
 			}
 			else if(part == 3 && pul >= 1000){
@@ -951,7 +951,7 @@ public class level : MonoBehaviour {
                 }
                 a = a + 1;
 				for(int i= 15; i < a +15; i++){
-					img7[i].color = new Color32(255,255,255,255);
+					img7[i].color = Color.white;
 				}
 			}
 			tuning7[part] = ""+a;
@@ -974,7 +974,7 @@ public class level : MonoBehaviour {
                 }
                 a = a + 1;
 				for(int i= 0; i < a; i++){
-					img8[i].color = new Color32(255,255,255,255);
+					img8[i].color = Color.white;
 				}
 			}
 			else if(part == 1 && pul >= 800){
@@ -985,7 +985,7 @@ public class level : MonoBehaviour {
                 }
                 a = a + 1;
 				for(int i= 5; i < a + 5; i++){
-					img8[i].color = new Color32(255,255,255,255);
+					img8[i].color = Color.white;
 				}
 			}
 			else if(part == 2 && pul >= 900){
@@ -996,7 +996,7 @@ public class level : MonoBehaviour {
                 }
                 a = a + 1;
 				for(int i= 10; i < a +10; i++){
-					img8[i].color = new Color32(255,255,255,255);
+					img8[i].color = Color.white;
 				}
 			}
 			else if(part == 3 && pul >= 1000){
@@ -1007,7 +1007,7 @@ public class level : MonoBehaviour {
                 }
                 a = a + 1;
 				for(int i= 15; i < a +15; i++){
-					img8[i].color = new Color32(255,255,255,255);
+					img8[i].color = Color.white;
 				}
 			}
 			tuning8[part] = ""+a;
@@ -1030,7 +1030,7 @@ public class level : MonoBehaviour {
                 }
                 a = a + 1;
 				for(int i= 0; i < a; i++){
-					img9[i].color = new Color32(255,255,255,255);
+					img9[i].color = Color.white;
 				}
 			}
 			else if(part == 1 && pul >= 800){
@@ -1041,7 +1041,7 @@ public class level : MonoBehaviour {
                 }
                 a = a + 1;
 				for(int i= 5; i < a + 5; i++){
-					img9[i].color = new Color32(255,255,255,255);
+					img9[i].color = Color.white;
 				}
 			}
 			else if(part == 2 && pul >= 900){
@@ -1052,7 +1052,7 @@ public class level : MonoBehaviour {
                 }
                 a = a + 1;
 				for(int i= 10; i < a +10; i++){
-					img9[i].color = new Color32(255,255,255,255);
+					img9[i].color = Color.white;
 				}
 			}
 			else if(part == 3 && pul >= 1000){
@@ -1063,7 +1063,7 @@ public class level : MonoBehaviour {
                 }
                 a = a + 1;
 				for(int i= 15; i < a +15; i++){
-					img9[i].color = new Color32(255,255,255,255);
+					img9[i].color = Color.white;
 				}
 			}
 			tuning9[part] = ""+a;

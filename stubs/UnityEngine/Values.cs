@@ -1,6 +1,6 @@
-// Stand-in for the Unity engine's value types and static services (Vector3, Mathf, Color,
-// Color32, Time, Input, KeyCode, Debug, Application): only what the game's scripts and the player
-// call. Input is fed by the player; Debug prints to the console.
+// Stand-in for the Unity engine's value types and static services (Vector3, Mathf, Color, Time,
+// Input, KeyCode, Debug, Application): only what the game's scripts and the player call. Input
+// is fed by the player; Debug prints to the console.
 using System;
 using System.Collections.Generic;
 
@@ -67,21 +67,6 @@ namespace UnityEngine {
 
 		public override string ToString() {
 			return "RGBA(" + r.ToString("F3") + ", " + g.ToString("F3") + ", " + b.ToString("F3") + ", " + a.ToString("F3") + ")";
-		}
-	}
-
-	public struct Color32 {
-		public byte r, g, b, a;
-
-		public Color32(byte r, byte g, byte b, byte a) {
-			this.r = r;
-			this.g = g;
-			this.b = b;
-			this.a = a;
-		}
-
-		public static implicit operator Color(Color32 c) {
-			return new Color(c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f);
 		}
 	}
 
