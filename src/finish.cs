@@ -30,15 +30,13 @@ public class finish : MonoBehaviour {
 			PlayerPrefs.SetInt ("rekord", 0);
 			PlayerPrefs.Save ();
 		} else if(!PlayerPrefs.HasKey ("rekord2")) {
-			Scene scene = SceneManager.GetActiveScene ();
-			if (scene.name == "2") {
+			if (SceneManager.GetActiveScene ().name == "2") {
 				PlayerPrefs.SetInt ("rekord2", 0);
 				PlayerPrefs.Save ();
 			}
 		} 
 
-		Scene scenE = SceneManager.GetActiveScene ();
-			if (scenE.name == "1") {
+			if (SceneManager.GetActiveScene ().name == "1") {
 				rekordtxt.text = PlayerPrefs.GetInt ("rekord").ToString ()+" m";
 			} else if(SceneManager.GetActiveScene().name == "2"){
 				rekordtxt.text = PlayerPrefs.GetInt ("rekord2").ToString ()+" m";
@@ -85,8 +83,7 @@ public class finish : MonoBehaviour {
 
 
 				if (PlayerPrefs.GetInt ("rekord") < rekord) {
-					Scene scene = SceneManager.GetActiveScene ();
-					if (scene.name == "1") {
+					if (SceneManager.GetActiveScene ().name == "1") {
 						PlayerPrefs.SetInt ("rekord", rekord);
 					}
 				}

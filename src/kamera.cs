@@ -62,8 +62,7 @@ public class kamera : MonoBehaviour {
 	}
 	public void restart(){
 		if (PlayerPrefs.GetInt ("rekord") < asdf.rekord) {
-			Scene scene = SceneManager.GetActiveScene ();
-			if (scene.name == "1") {
+			if (SceneManager.GetActiveScene ().name == "1") {
 				PlayerPrefs.SetInt ("rekord", asdf.rekord);
 				PlayerPrefs.Save ();
 			}
@@ -86,8 +85,7 @@ public class kamera : MonoBehaviour {
 	public void exit(){
 
 		if (PlayerPrefs.GetInt ("rekord") < asdf.rekord) {
-			Scene scene = SceneManager.GetActiveScene ();
-			if (scene.name == "1") {
+			if (SceneManager.GetActiveScene ().name == "1") {
 				PlayerPrefs.SetInt ("rekord", asdf.rekord);
 				PlayerPrefs.Save ();
 			}

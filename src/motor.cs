@@ -50,8 +50,7 @@ public class motor : MonoBehaviour {
         tuning9 = PlayerPrefs.GetString(keyname).Split(del);
 
         // Car index from "c"; values outside 0 to 8 skip tuning and keep Inspector values.
-        int avto = PlayerPrefs.GetInt("c");
-        switch (avto)
+        switch (PlayerPrefs.GetInt("c"))
         {
             case 0:
                 // Each upgrade level adds one step, e.g. level 3 on car 0 lowers maxSpeed by 300,
