@@ -17,20 +17,20 @@ public class kamera : MonoBehaviour {
 
 	public WheelJoint2D tekerler;
 	JointMotor2D teker;
-	public motor asd;
+	public motor car;
 	public finish asdf;
 
 
 	void Start () {
-		asd = asdf.cars [PlayerPrefs.GetInt ("c")].GetComponent<motor> ();
+		car = asdf.cars [PlayerPrefs.GetInt ("c")].GetComponent<motor> ();
 	}
 
 	void FixedUpdate(){
 		// The background eases to the camera's x and y over about 0.1 s while keeping its own z.
-		Vector3 second = new Vector3 (bg.transform.position.x,bg.transform.position.y,bg.transform.position.z);
-			second.x = Camera.main.transform.position.x;
-			second.y = Camera.main.transform.position.y;
-			bg.transform.position = Vector3.SmoothDamp (bg.transform.position, second, ref velocity, 0.1f);
+		Vector3 target = bg.transform.position;
+			target.x = Camera.main.transform.position.x;
+			target.y = Camera.main.transform.position.y;
+			bg.transform.position = Vector3.SmoothDamp (bg.transform.position, target, ref velocity, 0.1f);
 	}
 
 	void Update () {
@@ -43,10 +43,10 @@ public class kamera : MonoBehaviour {
 			x += 0.05f;
 		}
 
-		if (asd.teker1.motorSpeed < -700) {
+		if (car.teker1.motorSpeed < -700) {
 			// Dividing the negative speed raises x; at -2000 it gains 2 per second, within the 4
 			// to 7 range.
-			x = Mathf.Clamp (x - asd.teker1.motorSpeed / 1000 * Time.deltaTime, 4, 7);
+			x = Mathf.Clamp (x - car.teker1.motorSpeed / 1000 * Time.deltaTime, 4, 7);
 		} else {
 			x = Mathf.Clamp (x - 3 * Time.deltaTime, 4, 7);
 		}
@@ -78,7 +78,7 @@ public class kamera : MonoBehaviour {
 		Time.timeScale = 1;
 		coin = PlayerPrefs.GetInt ("coin");
 		// The run's coins are added to the bank here, just as in finish.
-		PlayerPrefs.SetInt ("coin",asd.coin+coin);
+		PlayerPrefs.SetInt ("coin",car.coin+coin);
 		PlayerPrefs.Save ();
 		SceneManager.LoadScene (Application.loadedLevel);
 	}
@@ -99,7 +99,7 @@ public class kamera : MonoBehaviour {
 
 		Time.timeScale = 1;
 		coin = PlayerPrefs.GetInt ("coin");
-		PlayerPrefs.SetInt ("coin",asd.coin+coin);
+		PlayerPrefs.SetInt ("coin",car.coin+coin);
 		PlayerPrefs.Save ();
 		SceneManager.LoadScene (0);
 		

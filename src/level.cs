@@ -413,14 +413,14 @@ public class level : MonoBehaviour {
 		lvlpanel.SetActive(true);
 	}
 	//exite basıldıgı anda 2 secim ıcın panel aciyor
-	public void OnClickExit(int asd){
+	public void OnClickExit(int choice){
 		// The button passes 1 to open the confirm panel, 2 to close it, and 3 to quit. Any other
 		// value does nothing.
-		if(asd==1)
+		if(choice==1)
 			exitpanel.SetActive(true);
-		else if(asd==2)
+		else if(choice==2)
 			exitpanel.SetActive(false);
-		else if(asd==3)
+		else if(choice==3)
 			Application.Quit();
 	}
 
