@@ -109,30 +109,30 @@ public class level : MonoBehaviour {
 			if (int.Parse(tuning1[i]) == 5) { upragebtn1[i].interactable = false; }
 		}
 		// img1 holds 20 bars in four blocks of five: category 0 at 0-4, 1 at 5-9, 2 at 10-14, 3 at
-		// 15-19. A level a lights the first a bars of its block. For example, level 3 in category
-		// 2 lights img1[10..12].
+		// 15-19. An upgrade level lights that many bars of its block. For example, level 3 in
+		// category 2 lights img1[10..12].
 		for(int i= 0; i < 4; i++){
 			// int.Parse throws if the saved part is not a number, and Awake then stops before the
 			// later cars are drawn. Since the string was written by this class, that only happens
 			// if the key was edited outside it.
-			int a = int.Parse(tuning1[i]);
+			int upgrade = int.Parse(tuning1[i]);
 			if(i == 0){
-				for(int j= 0; j < a; j++){
+				for(int j= 0; j < upgrade; j++){
 					img1[j].color = Color.white;
 				}
 			}
 			else if(i == 1){
-				for(int j= 5; j < a + 5; j++){
+				for(int j= 5; j < upgrade + 5; j++){
 					img1[j].color = Color.white;
 				}
 			}
 			else if(i == 2){
-				for(int j= 10; j < a + 10; j++){
+				for(int j= 10; j < upgrade + 10; j++){
 					img1[j].color = Color.white;
 				}
 			}
 			else if(i == 3){
-				for(int j= 15; j < a +15; j++){
+				for(int j= 15; j < upgrade +15; j++){
 					img1[j].color = Color.white;
 				}
 			}
@@ -143,24 +143,24 @@ public class level : MonoBehaviour {
 			if (int.Parse(tuning2[i]) == 5) { upragebtn2[i].interactable = false; }
 		}
 		for(int i= 0; i < 4; i++){
-			int a = int.Parse(tuning2[i]);
+			int upgrade = int.Parse(tuning2[i]);
 			if(i == 0){
-				for(int j= 0; j < a; j++){
+				for(int j= 0; j < upgrade; j++){
 					img2[j].color = Color.white;
 				}
 			}
 			else if(i == 1){
-				for(int j= 5; j < a + 5; j++){
+				for(int j= 5; j < upgrade + 5; j++){
 					img2[j].color = Color.white;
 				}
 			}
 			else if(i == 2){
-				for(int j= 10; j < a + 10; j++){
+				for(int j= 10; j < upgrade + 10; j++){
 					img2[j].color = Color.white;
 				}
 			}
 			else if(i == 3){
-				for(int j= 15; j < a +15; j++){
+				for(int j= 15; j < upgrade +15; j++){
 					img2[j].color = Color.white;
 				}
 			}
@@ -171,24 +171,24 @@ public class level : MonoBehaviour {
 			if (int.Parse(tuning3[i]) == 5) { upragebtn3[i].interactable = false; }
 		}
 		for(int i= 0; i < 4; i++){
-			int a = int.Parse(tuning3[i]);
+			int upgrade = int.Parse(tuning3[i]);
 			if(i == 0){
-				for(int j= 0; j < a; j++){
+				for(int j= 0; j < upgrade; j++){
 					img3[j].color = Color.white;
 				}
 			}
 			else if(i == 1){
-				for(int j= 5; j < a + 5; j++){
+				for(int j= 5; j < upgrade + 5; j++){
 					img3[j].color = Color.white;
 				}
 			}
 			else if(i == 2){
-				for(int j= 10; j < a + 10; j++){
+				for(int j= 10; j < upgrade + 10; j++){
 					img3[j].color = Color.white;
 				}
 			}
 			else if(i == 3){
-				for(int j= 15; j < a +15; j++){
+				for(int j= 15; j < upgrade +15; j++){
 					img3[j].color = Color.white;
 				}
 			}
@@ -199,24 +199,24 @@ public class level : MonoBehaviour {
 			if (int.Parse(tuning4[i]) == 5) { upragebtn4[i].interactable = false; }
 		}
 		for(int i= 0; i < 4; i++){
-			int a = int.Parse(tuning4[i]);
+			int upgrade = int.Parse(tuning4[i]);
 			if(i == 0){
-				for(int j= 0; j < a; j++){
+				for(int j= 0; j < upgrade; j++){
 					img4[j].color = Color.white;
 				}
 			}
 			else if(i == 1){
-				for(int j= 5; j < a + 5; j++){
+				for(int j= 5; j < upgrade + 5; j++){
 					img4[j].color = Color.white;
 				}
 			}
 			else if(i == 2){
-				for(int j= 10; j < a + 10; j++){
+				for(int j= 10; j < upgrade + 10; j++){
 					img4[j].color = Color.white;
 				}
 			}
 			else if(i == 3){
-				for(int j= 15; j < a +15; j++){
+				for(int j= 15; j < upgrade +15; j++){
 					img4[j].color = Color.white;
 				}
 			}
@@ -227,24 +227,24 @@ public class level : MonoBehaviour {
 			if (int.Parse(tuning5[i]) == 5) { upragebtn5[i].interactable = false; }
 		}
 		for(int i= 0; i < 4; i++){
-			int a = int.Parse(tuning5[i]);
+			int upgrade = int.Parse(tuning5[i]);
 			if(i == 0){
-				for(int j= 0; j < a; j++){
+				for(int j= 0; j < upgrade; j++){
 					img5[j].color = Color.white;
 				}
 			}
 			else if(i == 1){
-				for(int j= 5; j < a + 5; j++){
+				for(int j= 5; j < upgrade + 5; j++){
 					img5[j].color = Color.white;
 				}
 			}
 			else if(i == 2){
-				for(int j= 10; j < a + 10; j++){
+				for(int j= 10; j < upgrade + 10; j++){
 					img5[j].color = Color.white;
 				}
 			}
 			else if(i == 3){
-				for(int j= 15; j < a +15; j++){
+				for(int j= 15; j < upgrade +15; j++){
 					img5[j].color = Color.white;
 				}
 			}
@@ -255,24 +255,24 @@ public class level : MonoBehaviour {
 			if (int.Parse(tuning6[i]) == 5) { upragebtn6[i].interactable = false; }
 		}
 		for(int i= 0; i < 4; i++){
-			int a = int.Parse(tuning6[i]);
+			int upgrade = int.Parse(tuning6[i]);
 			if(i == 0){
-				for(int j= 0; j < a; j++){
+				for(int j= 0; j < upgrade; j++){
 					img6[j].color = Color.white;
 				}
 			}
 			else if(i == 1){
-				for(int j= 5; j < a + 5; j++){
+				for(int j= 5; j < upgrade + 5; j++){
 					img6[j].color = Color.white;
 				}
 			}
 			else if(i == 2){
-				for(int j= 10; j < a + 10; j++){
+				for(int j= 10; j < upgrade + 10; j++){
 					img6[j].color = Color.white;
 				}
 			}
 			else if(i == 3){
-				for(int j= 15; j < a +15; j++){
+				for(int j= 15; j < upgrade +15; j++){
 					img6[j].color = Color.white;
 				}
 			}
@@ -283,24 +283,24 @@ public class level : MonoBehaviour {
 			if (int.Parse(tuning7[i]) == 5) { upragebtn7[i].interactable = false; }
 		}
 		for(int i= 0; i < 4; i++){
-			int a = int.Parse(tuning7[i]);
+			int upgrade = int.Parse(tuning7[i]);
 			if(i == 0){
-				for(int j= 0; j < a; j++){
+				for(int j= 0; j < upgrade; j++){
 					img7[j].color = Color.white;
 				}
 			}
 			else if(i == 1){
-				for(int j= 5; j < a + 5; j++){
+				for(int j= 5; j < upgrade + 5; j++){
 					img7[j].color = Color.white;
 				}
 			}
 			else if(i == 2){
-				for(int j= 10; j < a + 10; j++){
+				for(int j= 10; j < upgrade + 10; j++){
 					img7[j].color = Color.white;
 				}
 			}
 			else if(i == 3){
-				for(int j= 15; j < a +15; j++){
+				for(int j= 15; j < upgrade +15; j++){
 					img7[j].color = Color.white;
 				}
 			}
@@ -311,24 +311,24 @@ public class level : MonoBehaviour {
 			if (int.Parse(tuning8[i]) == 5) { upragebtn8[i].interactable = false; }
 		}
 		for(int i= 0; i < 4; i++){
-			int a = int.Parse(tuning8[i]);
+			int upgrade = int.Parse(tuning8[i]);
 			if(i == 0){
-				for(int j= 0; j < a; j++){
+				for(int j= 0; j < upgrade; j++){
 					img8[j].color = Color.white;
 				}
 			}
 			else if(i == 1){
-				for(int j= 5; j < a + 5; j++){
+				for(int j= 5; j < upgrade + 5; j++){
 					img8[j].color = Color.white;
 				}
 			}
 			else if(i == 2){
-				for(int j= 10; j < a + 10; j++){
+				for(int j= 10; j < upgrade + 10; j++){
 					img8[j].color = Color.white;
 				}
 			}
 			else if(i == 3){
-				for(int j= 15; j < a +15; j++){
+				for(int j= 15; j < upgrade +15; j++){
 					img8[j].color = Color.white;
 				}
 			}
@@ -339,24 +339,24 @@ public class level : MonoBehaviour {
 			if (int.Parse(tuning9[i]) == 5) { upragebtn9[i].interactable = false; }
 		}
 		for(int i= 0; i < 4; i++){
-			int a = int.Parse(tuning9[i]);
+			int upgrade = int.Parse(tuning9[i]);
 			if(i == 0){
-				for(int j= 0; j < a; j++){
+				for(int j= 0; j < upgrade; j++){
 					img9[j].color = Color.white;
 				}
 			}
 			else if(i == 1){
-				for(int j= 5; j < a + 5; j++){
+				for(int j= 5; j < upgrade + 5; j++){
 					img9[j].color = Color.white;
 				}
 			}
 			else if(i == 2){
-				for(int j= 10; j < a + 10; j++){
+				for(int j= 10; j < upgrade + 10; j++){
 					img9[j].color = Color.white;
 				}
 			}
 			else if(i == 3){
-				for(int j= 15; j < a +15; j++){
+				for(int j= 15; j < upgrade +15; j++){
 					img9[j].color = Color.white;
 				}
 			}
@@ -558,12 +558,12 @@ public class level : MonoBehaviour {
 
 	public void cartuning1(int part){
 		pul = PlayerPrefs.GetInt("coin");
-		// a is the current level of this category, 0 to 5. The tuning1 array from Awake is the
-		// in-memory copy and is kept in step with the saved "t1" string.
-		int a = int.Parse(tuning1[part]);
+		// upgrade is the current level of this category, 0 to 5. The tuning1 array from Awake is
+		// the in-memory copy and is kept in step with the saved "t1" string.
+		int upgrade = int.Parse(tuning1[part]);
 		// Only levels 0 to 4 can be raised, so a category never goes past 5. This matches the five
 		// bars per block in img1.
-		if(a <= 4){
+		if(upgrade <= 4){
 			// Each category has its own price: 1000, 800, 900 and 1000 coins for parts 0 to 3. The
 			// level only rises when the balance covers that price.
 			if(part == 0 && pul >= 1000){
@@ -572,10 +572,10 @@ public class level : MonoBehaviour {
                 {
                     cash.Play();
                 }
-                a = a + 1;
-				// After the increment, bars 0 to a-1 of the block are lit. For example, going from
-				// level 1 to 2 lights img1[0] and img1[1].
-				for(int i= 0; i < a; i++){
+                upgrade = upgrade + 1;
+				// After the increment, bars 0 to upgrade-1 of the block are lit. For example, going
+				// from level 1 to 2 lights img1[0] and img1[1].
+				for(int i= 0; i < upgrade; i++){
 					img1[i].color = Color.white;
 				}
 			}
@@ -585,8 +585,8 @@ public class level : MonoBehaviour {
                 {
                     cash.Play();
                 }
-                a = a + 1;
-				for(int i= 5; i < a + 5; i++){
+                upgrade = upgrade + 1;
+				for(int i= 5; i < upgrade + 5; i++){
 					img1[i].color = Color.white;
 				}
 			}
@@ -596,8 +596,8 @@ public class level : MonoBehaviour {
                 {
                     cash.Play();
                 }
-                a = a + 1;
-				for(int i= 10; i < a +10; i++){
+                upgrade = upgrade + 1;
+				for(int i= 10; i < upgrade +10; i++){
 					img1[i].color = Color.white;
 				}
 			}
@@ -607,14 +607,14 @@ public class level : MonoBehaviour {
                 {
                     cash.Play();
                 }
-                a = a + 1;
-				for(int i= 15; i < a +15; i++){
+                upgrade = upgrade + 1;
+				for(int i= 15; i < upgrade +15; i++){
 					img1[i].color = Color.white;
 				}
 			}
-			// This block also runs when the coins were too low. In that case a and pul are
+			// This block also runs when the coins were too low. In that case upgrade and pul are
 			// unchanged, so the same values are written back.
-			tuning1[part] = ""+a;
+			tuning1[part] = ""+upgrade;
 			// The four levels are joined with del, which Awake splits on, in fixed order. With
 			// levels 2,0,5,1 the stored text is "2909591".
 			PlayerPrefs.SetString("t1",tuning1[0]+del+tuning1[1]+del+tuning1[2]+del+tuning1[3]);
@@ -628,16 +628,16 @@ public class level : MonoBehaviour {
 
 	public void cartuning2(int part){
 		pul = PlayerPrefs.GetInt("coin");
-		int a = int.Parse(tuning2[part]);
-		if(a <= 4){
+		int upgrade = int.Parse(tuning2[part]);
+		if(upgrade <= 4){
 			if(part == 0 && pul >= 1000){
 				pul -= 1000;
                 if (PlayerPrefs.GetInt("muteS") == 0)
                 {
                     cash.Play();
                 }
-                a = a + 1;
-				for(int i= 0; i < a; i++){
+                upgrade = upgrade + 1;
+				for(int i= 0; i < upgrade; i++){
 					img2[i].color = Color.white;
 				}
 			}
@@ -647,8 +647,8 @@ public class level : MonoBehaviour {
                 {
                     cash.Play();
                 }
-                a = a + 1;
-				for(int i= 5; i < a + 5; i++){
+                upgrade = upgrade + 1;
+				for(int i= 5; i < upgrade + 5; i++){
 					img2[i].color = Color.white;
 				}
 			}
@@ -658,8 +658,8 @@ public class level : MonoBehaviour {
                 {
                     cash.Play();
                 }
-                a = a + 1;
-				for(int i= 10; i < a +10; i++){
+                upgrade = upgrade + 1;
+				for(int i= 10; i < upgrade +10; i++){
 					img2[i].color = Color.white;
 				}
 			}
@@ -669,12 +669,12 @@ public class level : MonoBehaviour {
                 {
                     cash.Play();
                 }
-                a = a + 1;
-				for(int i= 15; i < a +15; i++){
+                upgrade = upgrade + 1;
+				for(int i= 15; i < upgrade +15; i++){
 					img2[i].color = Color.white;
 				}
 			}
-			tuning2[part] = ""+a;
+			tuning2[part] = ""+upgrade;
 			PlayerPrefs.SetString("t2",tuning2[0]+del+tuning2[1]+del+tuning2[2]+del+tuning2[3]);
 			PlayerPrefs.SetInt("coin", pul);
 			PlayerPrefs.Save();
@@ -684,16 +684,16 @@ public class level : MonoBehaviour {
 
 	public void cartuning3(int part){
 		pul = PlayerPrefs.GetInt("coin");
-		int a = int.Parse(tuning3[part]);
-		if(a <= 4){
+		int upgrade = int.Parse(tuning3[part]);
+		if(upgrade <= 4){
 			if(part == 0 && pul >= 1000){
 				pul -= 1000;
                 if (PlayerPrefs.GetInt("muteS") == 0)
                 {
                     cash.Play();
                 }
-                a = a + 1;
-				for(int i= 0; i < a; i++){
+                upgrade = upgrade + 1;
+				for(int i= 0; i < upgrade; i++){
 					img3[i].color = Color.white;
 				}
 			}
@@ -703,8 +703,8 @@ public class level : MonoBehaviour {
                 {
                     cash.Play();
                 }
-                a = a + 1;
-				for(int i= 5; i < a + 5; i++){
+                upgrade = upgrade + 1;
+				for(int i= 5; i < upgrade + 5; i++){
 					img3[i].color = Color.white;
 				}
 			}
@@ -714,8 +714,8 @@ public class level : MonoBehaviour {
                 {
                     cash.Play();
                 }
-                a = a + 1;
-				for(int i= 10; i < a +10; i++){
+                upgrade = upgrade + 1;
+				for(int i= 10; i < upgrade +10; i++){
 					img3[i].color = Color.white;
 				}
 			}
@@ -725,12 +725,12 @@ public class level : MonoBehaviour {
                 {
                     cash.Play();
                 }
-                a = a + 1;
-				for(int i= 15; i < a +15; i++){
+                upgrade = upgrade + 1;
+				for(int i= 15; i < upgrade +15; i++){
 					img3[i].color = Color.white;
 				}
 			}
-			tuning3[part] = ""+a;
+			tuning3[part] = ""+upgrade;
 			PlayerPrefs.SetString("t3",tuning3[0]+del+tuning3[1]+del+tuning3[2]+del+tuning3[3]);
 			PlayerPrefs.SetInt("coin", pul);
 			PlayerPrefs.Save();
@@ -740,16 +740,16 @@ public class level : MonoBehaviour {
 
 	public void cartuning4(int part){
 		pul = PlayerPrefs.GetInt("coin");
-		int a = int.Parse(tuning4[part]);
-		if(a <= 4){
+		int upgrade = int.Parse(tuning4[part]);
+		if(upgrade <= 4){
 			if(part == 0 && pul >= 1000){
 				pul -= 1000;
                 if (PlayerPrefs.GetInt("muteS") == 0)
                 {
                     cash.Play();
                 }
-                a = a + 1;
-				for(int i= 0; i < a; i++){
+                upgrade = upgrade + 1;
+				for(int i= 0; i < upgrade; i++){
 					img4[i].color = Color.white;
 				}
 			}
@@ -759,8 +759,8 @@ public class level : MonoBehaviour {
                 {
                     cash.Play();
                 }
-                a = a + 1;
-				for(int i= 5; i < a + 5; i++){
+                upgrade = upgrade + 1;
+				for(int i= 5; i < upgrade + 5; i++){
 					img4[i].color = Color.white;
 				}
 			}
@@ -770,8 +770,8 @@ public class level : MonoBehaviour {
                 {
                     cash.Play();
                 }
-                a = a + 1;
-				for(int i= 10; i < a +10; i++){
+                upgrade = upgrade + 1;
+				for(int i= 10; i < upgrade +10; i++){
 					img4[i].color = Color.white;
 				}
 			}
@@ -781,12 +781,12 @@ public class level : MonoBehaviour {
                 {
                     cash.Play();
                 }
-                a = a + 1;
-				for(int i= 15; i < a +15; i++){
+                upgrade = upgrade + 1;
+				for(int i= 15; i < upgrade +15; i++){
 					img4[i].color = Color.white;
 				}
 			}
-			tuning4[part] = ""+a;
+			tuning4[part] = ""+upgrade;
 			PlayerPrefs.SetString("t4",tuning4[0]+del+tuning4[1]+del+tuning4[2]+del+tuning4[3]);
 			PlayerPrefs.SetInt("coin", pul);
 			PlayerPrefs.Save();
@@ -796,16 +796,16 @@ public class level : MonoBehaviour {
 
 	public void cartuning5(int part){
 		pul = PlayerPrefs.GetInt("coin");
-		int a = int.Parse(tuning5[part]);
-		if(a <= 4){
+		int upgrade = int.Parse(tuning5[part]);
+		if(upgrade <= 4){
 			if(part == 0 && pul >= 1000){
 				pul -= 1000;
                 if (PlayerPrefs.GetInt("muteS") == 0)
                 {
                     cash.Play();
                 }
-                a = a + 1;
-				for(int i= 0; i < a; i++){
+                upgrade = upgrade + 1;
+				for(int i= 0; i < upgrade; i++){
 					img5[i].color = Color.white;
 				}
 			}
@@ -815,8 +815,8 @@ public class level : MonoBehaviour {
                 {
                     cash.Play();
                 }
-                a = a + 1;
-				for(int i= 5; i < a + 5; i++){
+                upgrade = upgrade + 1;
+				for(int i= 5; i < upgrade + 5; i++){
 					img5[i].color = Color.white;
 				}
 			}
@@ -826,8 +826,8 @@ public class level : MonoBehaviour {
                 {
                     cash.Play();
                 }
-                a = a + 1;
-				for(int i= 10; i < a +10; i++){
+                upgrade = upgrade + 1;
+				for(int i= 10; i < upgrade +10; i++){
 					img5[i].color = Color.white;
 				}
 			}
@@ -837,12 +837,12 @@ public class level : MonoBehaviour {
                 {
                     cash.Play();
                 }
-                a = a + 1;
-				for(int i= 15; i < a +15; i++){
+                upgrade = upgrade + 1;
+				for(int i= 15; i < upgrade +15; i++){
 					img5[i].color = Color.white;
 				}
 			}
-			tuning5[part] = ""+a;
+			tuning5[part] = ""+upgrade;
 			PlayerPrefs.SetString("t5",tuning5[0]+del+tuning5[1]+del+tuning5[2]+del+tuning5[3]);
 			PlayerPrefs.SetInt("coin", pul);
 			PlayerPrefs.Save();
@@ -852,16 +852,16 @@ public class level : MonoBehaviour {
 
 	public void cartuning6(int part){
 		pul = PlayerPrefs.GetInt("coin");
-		int a = int.Parse(tuning6[part]);
-		if(a <= 4){
+		int upgrade = int.Parse(tuning6[part]);
+		if(upgrade <= 4){
 			if(part == 0 && pul >= 1000){
 				pul -= 1000;
                 if (PlayerPrefs.GetInt("muteS") == 0)
                 {
                     cash.Play();
                 }
-                a = a + 1;
-				for(int i= 0; i < a; i++){
+                upgrade = upgrade + 1;
+				for(int i= 0; i < upgrade; i++){
 					img6[i].color = Color.white;
 				}
 			}
@@ -871,8 +871,8 @@ public class level : MonoBehaviour {
                 {
                     cash.Play();
                 }
-                a = a + 1;
-				for(int i= 5; i < a + 5; i++){
+                upgrade = upgrade + 1;
+				for(int i= 5; i < upgrade + 5; i++){
 					img6[i].color = Color.white;
 				}
 			}
@@ -882,8 +882,8 @@ public class level : MonoBehaviour {
                 {
                     cash.Play();
                 }
-                a = a + 1;
-				for(int i= 10; i < a +10; i++){
+                upgrade = upgrade + 1;
+				for(int i= 10; i < upgrade +10; i++){
 					img6[i].color = Color.white;
 				}
 			}
@@ -893,12 +893,12 @@ public class level : MonoBehaviour {
                 {
                     cash.Play();
                 }
-                a = a + 1;
-				for(int i= 15; i < a +15; i++){
+                upgrade = upgrade + 1;
+				for(int i= 15; i < upgrade +15; i++){
 					img6[i].color = Color.white;
 				}
 			}
-			tuning6[part] = ""+a;
+			tuning6[part] = ""+upgrade;
 			PlayerPrefs.SetString("t6",tuning6[0]+del+tuning6[1]+del+tuning6[2]+del+tuning6[3]);
 			PlayerPrefs.SetInt("coin", pul);
 			PlayerPrefs.Save();
@@ -908,16 +908,16 @@ public class level : MonoBehaviour {
 
 	public void cartuning7(int part){
 		pul = PlayerPrefs.GetInt("coin");
-		int a = int.Parse(tuning7[part]);
-		if(a <= 4){
+		int upgrade = int.Parse(tuning7[part]);
+		if(upgrade <= 4){
 			if(part == 0 && pul >= 1000){
 				pul -= 1000;
                 if (PlayerPrefs.GetInt("muteS") == 0)
                 {
                     cash.Play();
                 }
-                a = a + 1;
-				for(int i= 0; i < a; i++){
+                upgrade = upgrade + 1;
+				for(int i= 0; i < upgrade; i++){
 					img7[i].color = Color.white;
 				}
 			}
@@ -927,8 +927,8 @@ public class level : MonoBehaviour {
                 {
                     cash.Play();
                 }
-                a = a + 1;
-				for(int i= 5; i < a + 5; i++){
+                upgrade = upgrade + 1;
+				for(int i= 5; i < upgrade + 5; i++){
 					img7[i].color = Color.white;
 				}
 			}
@@ -938,8 +938,8 @@ public class level : MonoBehaviour {
                 {
                     cash.Play();
                 }
-                a = a + 1;
-				for(int i= 10; i < a +10; i++){
+                upgrade = upgrade + 1;
+				for(int i= 10; i < upgrade +10; i++){
 					img7[i].color = Color.white;
 				}
 			}
@@ -949,12 +949,12 @@ public class level : MonoBehaviour {
                 {
                     cash.Play();
                 }
-                a = a + 1;
-				for(int i= 15; i < a +15; i++){
+                upgrade = upgrade + 1;
+				for(int i= 15; i < upgrade +15; i++){
 					img7[i].color = Color.white;
 				}
 			}
-			tuning7[part] = ""+a;
+			tuning7[part] = ""+upgrade;
 			PlayerPrefs.SetString("t7",tuning7[0]+del+tuning7[1]+del+tuning7[2]+del+tuning7[3]);
 			PlayerPrefs.SetInt("coin", pul);
 			PlayerPrefs.Save();
@@ -964,16 +964,16 @@ public class level : MonoBehaviour {
 
 	public void cartuning8(int part){
 		pul = PlayerPrefs.GetInt("coin");
-		int a = int.Parse(tuning8[part]);
-		if(a <= 4){
+		int upgrade = int.Parse(tuning8[part]);
+		if(upgrade <= 4){
 			if(part == 0 && pul >= 1000){
 				pul -= 1000;
                 if (PlayerPrefs.GetInt("muteS") == 0)
                 {
                     cash.Play();
                 }
-                a = a + 1;
-				for(int i= 0; i < a; i++){
+                upgrade = upgrade + 1;
+				for(int i= 0; i < upgrade; i++){
 					img8[i].color = Color.white;
 				}
 			}
@@ -983,8 +983,8 @@ public class level : MonoBehaviour {
                 {
                     cash.Play();
                 }
-                a = a + 1;
-				for(int i= 5; i < a + 5; i++){
+                upgrade = upgrade + 1;
+				for(int i= 5; i < upgrade + 5; i++){
 					img8[i].color = Color.white;
 				}
 			}
@@ -994,8 +994,8 @@ public class level : MonoBehaviour {
                 {
                     cash.Play();
                 }
-                a = a + 1;
-				for(int i= 10; i < a +10; i++){
+                upgrade = upgrade + 1;
+				for(int i= 10; i < upgrade +10; i++){
 					img8[i].color = Color.white;
 				}
 			}
@@ -1005,12 +1005,12 @@ public class level : MonoBehaviour {
                 {
                     cash.Play();
                 }
-                a = a + 1;
-				for(int i= 15; i < a +15; i++){
+                upgrade = upgrade + 1;
+				for(int i= 15; i < upgrade +15; i++){
 					img8[i].color = Color.white;
 				}
 			}
-			tuning8[part] = ""+a;
+			tuning8[part] = ""+upgrade;
 			PlayerPrefs.SetString("t8",tuning8[0]+del+tuning8[1]+del+tuning8[2]+del+tuning8[3]);
 			PlayerPrefs.SetInt("coin", pul);
 			PlayerPrefs.Save();
@@ -1020,16 +1020,16 @@ public class level : MonoBehaviour {
 
 	public void carupgrade9(int part){
 		pul = PlayerPrefs.GetInt("coin");
-		int a = int.Parse(tuning9[part]);
-		if(a <= 4){
+		int upgrade = int.Parse(tuning9[part]);
+		if(upgrade <= 4){
 			if(part == 0 && pul >= 1000){
 				pul -= 1000;
                 if (PlayerPrefs.GetInt("muteS") == 0)
                 {
                     cash.Play();
                 }
-                a = a + 1;
-				for(int i= 0; i < a; i++){
+                upgrade = upgrade + 1;
+				for(int i= 0; i < upgrade; i++){
 					img9[i].color = Color.white;
 				}
 			}
@@ -1039,8 +1039,8 @@ public class level : MonoBehaviour {
                 {
                     cash.Play();
                 }
-                a = a + 1;
-				for(int i= 5; i < a + 5; i++){
+                upgrade = upgrade + 1;
+				for(int i= 5; i < upgrade + 5; i++){
 					img9[i].color = Color.white;
 				}
 			}
@@ -1050,8 +1050,8 @@ public class level : MonoBehaviour {
                 {
                     cash.Play();
                 }
-                a = a + 1;
-				for(int i= 10; i < a +10; i++){
+                upgrade = upgrade + 1;
+				for(int i= 10; i < upgrade +10; i++){
 					img9[i].color = Color.white;
 				}
 			}
@@ -1061,12 +1061,12 @@ public class level : MonoBehaviour {
                 {
                     cash.Play();
                 }
-                a = a + 1;
-				for(int i= 15; i < a +15; i++){
+                upgrade = upgrade + 1;
+				for(int i= 15; i < upgrade +15; i++){
 					img9[i].color = Color.white;
 				}
 			}
-			tuning9[part] = ""+a;
+			tuning9[part] = ""+upgrade;
 			PlayerPrefs.SetString("t9",tuning9[0]+del+tuning9[1]+del+tuning9[2]+del+tuning9[3]);
 			PlayerPrefs.SetInt("coin", pul);
 			PlayerPrefs.Save();
