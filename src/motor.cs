@@ -28,7 +28,6 @@ public class motor : MonoBehaviour {
     public float currentFuel, fuelSize, fuelUsage, fuelAdd;
     private AudioSource engine;
     public Image img , imgbenzin;
-    private float plusspeed;
     public AudioSource ses ;
     public GameObject gasolinebtn;
 	// Use this for initialization
