@@ -128,7 +128,7 @@ public class motor : MonoBehaviour {
         // -7.5.
         imgbenzin.transform.eulerAngles = new Vector3(transform.localEulerAngles.x, transform.localEulerAngles.y, (currentFuel / fuelSize) * 285 - 150);
         if (teker1.motorSpeed < 0) {
-            // Speed needle; at motorSpeed -900 it reads 100 - 18 = 82 degrees.
+            // Speed needle; at motorSpeed -900 it reads -100 - 18 = -118 degrees.
             img.transform.eulerAngles = new Vector3(transform.localEulerAngles.x, transform.localEulerAngles.y, teker1.motorSpeed / 9 - 18);
         } else if (teker1.motorSpeed > 0) {
             img.transform.eulerAngles = new Vector3(transform.localEulerAngles.x, transform.localEulerAngles.y, -teker1.motorSpeed / 9 - 18);
@@ -143,7 +143,7 @@ public class motor : MonoBehaviour {
             Time.timeScale = 0;
             finish.SetActive(true);
 		}
-		// Unity gives 0 to 360; folding to -180 to 180 makes a nose-up tilt of 350 read as -10.
+		// Unity gives 0 to 360; folding to -180 to 180 makes a nose-down tilt of 350 read as -10.
 		derece = transform.localEulerAngles.z;
 		if (derece >= 180) {
 			derece -= 360f;
