@@ -96,7 +96,7 @@ public class finish : MonoBehaviour {
 
 
 
-				// Restores normal time in case the game was paused before loading the menu.
+				// Time was stopped at the finish; it runs again before the menu loads.
 				Time.timeScale = 1;
 				coin = PlayerPrefs.GetInt ("coin");
 				PlayerPrefs.SetInt ("coin", player.coin + coin);
