@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 using static Player;
 
@@ -5,7 +6,7 @@ public class LevelTests {
 	static readonly string[] Drive = { "click Start", "click 1", "frames 1", "down Gas", "frames 99" };
 
 	static string[] Then(string[] first, params string[] more) {
-		return System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Concat(first, more));
+		return first.Concat(more).ToArray();
 	}
 
 	[Fact]
