@@ -3,7 +3,6 @@
 namespace UnityEngine.SceneManagement {
 	public struct Scene {
 		public string name;
-		public int buildIndex;
 	}
 
 	public static class SceneManager {
@@ -12,7 +11,7 @@ namespace UnityEngine.SceneManagement {
 		}
 
 		public static Scene GetActiveScene() {
-			return new Scene { name = Engine.scenes[Engine.loaded].name, buildIndex = Engine.loaded };
+			return new Scene { name = Engine.scenes[Engine.loaded].name };
 		}
 	}
 }
